@@ -13,6 +13,7 @@ namespace SyneRex {
         internal bool StartMenuShortcut = true;
         internal bool LaunchAfter = true;
     }
+    internal enum InstallMode { Install, Uninstall }
     internal sealed class InstallLogger : IDisposable {
         private readonly StreamWriter writer;
         internal string Path { get; private set; }

@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace SyneRex {
+    public class InstallLoggerTests {
+        [Theory]
+        [InlineData(false, Environment.SpecialFolder.LocalApplicationData)]
+        [InlineData(true, Environment.SpecialFolder.CommonApplicationData)]
+        public void WritesTheLog(bool allUsers, Environment.SpecialFolder folder) {
+            InstallLogger logger = new InstallLogger(allUsers);
+            logger.Write("STEP", "copy files");
+            logger.Write("STEP", "");
+            logger.Dispose();
+            string[] lines = File.ReadAllLines(logger.Path);
+            File.Delete(logger.Path);
+            Assert.StartsWith(Environment.GetFolderPath(folder), logger.Path);
+            Assert.Equal(4, lines.Length);
+            Assert.Contains("[START] BranoTec 2.0.7;", lines[0]);
+            Assert.EndsWith("[STEP] copy files", lines[1]);
+            Assert.EndsWith("[STEP] ", lines[2]);
+            Assert.EndsWith("[END] Log finalizado", lines[3]);
+        }
+    }
+}
