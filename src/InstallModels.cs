@@ -38,9 +38,9 @@ namespace SyneRex {
         private static string Safe(string message) {
             if (string.IsNullOrEmpty(message)) return string.Empty;
             string profile = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
-            // Replace is case-sensitive, so a profile path written in different casing stays in
+            // Replace ignores case, as Windows paths do, so no casing of the profile path stays in
             // the log unchanged.
-            return message.Replace(profile, "%USERPROFILE%");
+            return message.Replace(profile, "%USERPROFILE%", StringComparison.OrdinalIgnoreCase);
         }
         /// <summary>
         /// END must be written before the writer is disposed.

@@ -8,18 +8,21 @@ namespace SyneRex {
         [InlineData(false, Environment.SpecialFolder.LocalApplicationData)]
         [InlineData(true, Environment.SpecialFolder.CommonApplicationData)]
         public void WritesTheLog(bool allUsers, Environment.SpecialFolder folder) {
+            string profile = Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             InstallLogger logger = new InstallLogger(allUsers);
             logger.Write("STEP", "copy files");
             logger.Write("STEP", "");
+            logger.Write("STEP", System.IO.Path.Combine(profile.ToUpperInvariant(), "app.exe"));
             logger.Dispose();
             string[] lines = File.ReadAllLines(logger.Path);
             File.Delete(logger.Path);
             Assert.StartsWith(Environment.GetFolderPath(folder), logger.Path);
-            Assert.Equal(4, lines.Length);
+            Assert.Equal(5, lines.Length);
             Assert.Contains("[START] BranoTec 2.0.7;", lines[0]);
             Assert.EndsWith("[STEP] copy files", lines[1]);
             Assert.EndsWith("[STEP] ", lines[2]);
-            Assert.EndsWith("[END] Log finalizado", lines[3]);
+            Assert.EndsWith("[STEP] " + System.IO.Path.Combine("%USERPROFILE%", "app.exe"), lines[3]);
+            Assert.EndsWith("[END] Log finalizado", lines[4]);
         }
     }
 }
