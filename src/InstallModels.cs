@@ -22,9 +22,9 @@ namespace SyneRex {
                 ? Environment.SpecialFolder.CommonApplicationData
                 : Environment.SpecialFolder.LocalApplicationData);
             // The name is UTC time to the second, so two loggers started within the same second
-            // share one file and append to it.
+            // would share one file but for the GUID after it.
             Path = System.IO.Path.Combine(root, "BranoTec", "Installer", "Logs",
-                DateTime.UtcNow.ToString("yyyyMMdd-HHmmss") + ".log");
+                DateTime.UtcNow.ToString("yyyyMMdd-HHmmss") + "-" + Guid.NewGuid().ToString("N") + ".log");
             Directory.CreateDirectory(System.IO.Path.GetDirectoryName(Path));
             writer = new StreamWriter(Path, true, Encoding.UTF8);
             // Each line reaches disk as written, so the log survives a crash before Dispose.

@@ -24,5 +24,23 @@ namespace SyneRex {
             Assert.EndsWith("[STEP] " + System.IO.Path.Combine("%USERPROFILE%", "app.exe"), lines[3]);
             Assert.EndsWith("[END] Log finalizado", lines[4]);
         }
+        [Fact]
+        public void TwoLoggersKeepFilesOfTheirOwn() {
+            InstallLogger first = new InstallLogger(false);
+            InstallLogger second = new InstallLogger(false);
+            first.Write("STEP", "first");
+            second.Write("STEP", "second");
+            first.Dispose();
+            second.Dispose();
+            foreach (InstallLogger logger in new InstallLogger[] { first, second }) {
+                string[] lines = File.ReadAllLines(logger.Path);
+                File.Delete(logger.Path);
+                Assert.Equal(3, lines.Length);
+                Assert.Contains("[START] ", lines[0]);
+                Assert.EndsWith(logger == first ? "[STEP] first" : "[STEP] second", lines[1]);
+                Assert.EndsWith("[END] Log finalizado", lines[2]);
+            }
+            Assert.NotEqual(first.Path, second.Path);
+        }
     }
 }
